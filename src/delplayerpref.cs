@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class delplayerpref : MonoBehaviour {
+
+	void Start () {
+		PlayerPrefs.DeleteAll();
+	}
+	
+
+	void Update () {
+	
+	}
+}

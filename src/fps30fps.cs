@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class fps30fps : MonoBehaviour {
+
+	public int targetfps;
+
+	void Start () {
+		Application.targetFrameRate = targetfps;
+	}
+	
+
+	void Update () {
+	
+	}
+}

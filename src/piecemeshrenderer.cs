@@ -1,0 +1,57 @@
+using UnityEngine;
+
+public class piecemeshrenderer : MonoBehaviour {
+
+
+	MeshRenderer myrendere;
+	public Material[] bonuscoin;
+	public Material[] bonusxp;
+
+	public Material[] bonuscoin2;
+	public Material[] bonusxp2;
+	public Material[] bonuscoin3;
+
+	public GameObject pieceprefab;
+
+	bool coinspe;
+
+
+	void Start () {
+		myrendere = GetComponent<MeshRenderer>();
+	}
+
+	void Update () {
+
+		if(transform.name == "piece" && coinspe)
+		{
+			changedeco change = GameObject.Find("deco").GetComponent<changedeco>();
+			myrendere.materials = new Material[]{change.Matchangementskin[12],change.Matchangementskin[13],change.Matchangementskin[14]};
+			coinspe = false;
+		}
+		if(transform.name == "piececoin" && !coinspe)
+		{
+			myrendere.materials = bonuscoin;
+			coinspe = true;
+		}
+		if(transform.name == "piecexp" && !coinspe)
+		{
+			myrendere.materials = bonusxp;
+			coinspe = true;
+		}
+		if(transform.name == "piececoin2" && !coinspe)
+		{
+			myrendere.materials = bonuscoin2;
+			coinspe = true;
+		}
+		if(transform.name == "piecexp2" && !coinspe)
+		{
+			myrendere.materials = bonusxp2;
+			coinspe = true;
+		}
+		if(transform.name == "piececoin3" && !coinspe)
+		{
+			myrendere.materials = bonuscoin3;
+			coinspe = true;
+		}
+	}
+}
