@@ -87,9 +87,7 @@ public class bigpanel : MonoBehaviour {
 		spritepans[0]=transform.Find("P1").Find("Sprite").GetComponent<UISprite>();
 		spritepans[1]=transform.Find("P2").Find("Sprite").GetComponent<UISprite>();
 		spritepans[2]=transform.Find("P3").Find("Sprite").GetComponent<UISprite>();
-		// The fourth entry reads P3's sprite, so tab 4 uses P3's bottom anchor for the backdrop
-		// height.
-		spritepans[3]=transform.Find("P3").Find("Sprite").GetComponent<UISprite>();
+		spritepans[3]=transform.Find("P4").Find("Sprite").GetComponent<UISprite>();
 
 
 		lerpm=transform.Find("back").GetComponent<Lerpmove>();

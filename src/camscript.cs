@@ -40,7 +40,7 @@ public class camscript : MonoBehaviour {
 	void Update () 
 	{
 
-		// camismoving blocks a new request until the whole down-and-up trip has ended.
+		// camismoving drops a new request until the whole down-and-up trip has ended.
 		if(move && !camismoving)
 		{
 			camismoving=true;
@@ -53,6 +53,7 @@ public class camscript : MonoBehaviour {
 			movingbot=true;
 			move=false;
 		}
+		move=false;
 
 		// Arrival is judged by elapsed time against the tween's duration, not by the tween's own
 		// finish.

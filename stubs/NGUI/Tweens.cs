@@ -40,7 +40,8 @@ public abstract class UITweener : MonoBehaviour
 			return;
 		}
 		tweenFactor += direction * (duration > 0 ? Time.deltaTime / duration : 1);
-		bool done = direction > 0 ? tweenFactor >= 1 : tweenFactor <= 0;
+		// A hair of slack, so that a sum of frame steps that lands on the end ends the tween.
+		bool done = direction > 0 ? tweenFactor >= 0.9999f : tweenFactor <= 0.0001f;
 		tweenFactor = Mathf.Clamp01(tweenFactor);
 		OnUpdate(tweenFactor);
 		if (done)

@@ -14,6 +14,8 @@ public abstract class UIRect : MonoBehaviour
 			this.relative = relative;
 			this.absolute = Mathf.FloorToInt(absolute + 0.5f);
 		}
+
+		public override string ToString() { return "(" + relative + ", " + absolute + ")"; }
 	}
 
 	public AnchorPoint bottomAnchor;

@@ -80,20 +80,10 @@ namespace UnityEngine
 		{
 			get
 			{
-				double sx = Math.Max(-1.0, Math.Min(1.0, 2.0 * (w * x - y * z)));
-				double ex = Math.Asin(sx);
-				double ey, ez;
-				if (Math.Abs(sx) > 0.99999)
-				{
-					ey = Math.Atan2(2.0 * (x * z - w * y), 1 - 2.0 * (y * y + z * z)) * -1;
-					ez = 0;
-				}
-				else
-				{
-					ey = Math.Atan2(2.0 * (w * y + x * z), 1 - 2.0 * (x * x + y * y));
-					ez = Math.Atan2(2.0 * (w * z + x * y), 1 - 2.0 * (x * x + z * z));
-				}
-				return new Vector3(Deg(ex), Deg(ey), Deg(ez));
+				double sx = 2.0 * (w * x - y * z), m10 = 2.0 * (x * y + w * z), m11 = 1 - 2.0 * (x * x + z * z);
+				double cx = Math.Sqrt(m10 * m10 + m11 * m11);
+				if (cx < 1e-6) return new Vector3(Deg(Math.Atan2(sx, cx)), Deg(Math.Atan2(2.0 * (w * y - x * z), 1 - 2.0 * (y * y + z * z))), 0);
+				return new Vector3(Deg(Math.Atan2(sx, cx)), Deg(Math.Atan2(2.0 * (w * y + x * z), 1 - 2.0 * (x * x + y * y))), Deg(Math.Atan2(m10, m11)));
 			}
 		}
 

@@ -128,6 +128,8 @@ namespace UnityEngine
 			submeshes[submesh] = (int[])triangles.Clone();
 		}
 
+		public override string ToString() { return name + " normals " + string.Join(" ", mNormals) + " triangles " + string.Join(" ", submeshes.ConvertAll(t => string.Join(",", t))); }
+
 		internal Mesh Copy()
 		{
 			Mesh m = new Mesh();
