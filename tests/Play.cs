@@ -2,6 +2,7 @@
 // the example's commands, keeping what the game prints.
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -39,17 +40,17 @@ public static class Play
 
 	public static string Label(string path) { return Get<UILabel>(path).text; }
 
-	// A saved game: a new game's save with some keys changed.
+	// A new game's save, with some keys ("key=value") changed.
 	public static string Save(params string[] keys)
 	{
 		Start();
 		Do("wait 1", "quit");
-		string prefs = File.ReadAllText(Prefs);
-		foreach (string k in keys)
-		{
-			string name = k.Substring(0, k.IndexOf('=') + 1);
-			prefs = System.Text.RegularExpressions.Regex.Replace(prefs, "(?m)^" + name + ".*$", k);
-		}
+		return Edit(File.ReadAllText(Prefs), keys);
+	}
+
+	public static string Edit(string prefs, params string[] keys)
+	{
+		foreach (string k in keys) prefs = Regex.Replace(prefs, "(?m)^" + k.Substring(0, k.IndexOf('=') + 1) + ".*$", k);
 		return prefs;
 	}
 }
