@@ -137,8 +137,10 @@ public static class Scene
 		pool.amountToBuffer = new int[] { 3, 3, 3, 3, 3, 3, 3, 3, 3, 40, 5, 5, 5, 2 };
 		system.AddComponent<cursor>();
 
-		GameObject dropgo = Make("Dropzone", system, -1, 1, 1.2f);
-		dropgo.transform.localScale = new Vector3(1.6f, 0.1f, 0.4f);
+		// The drop strip lies over the combo zone (x -1.78..-0.23, z up to 0.8): with no physics to
+		// push them forward, dropped coins stay where they land.
+		GameObject dropgo = Make("Dropzone", system, -1, 1, 0.6f);
+		dropgo.transform.localScale = new Vector3(1.5f, 0.1f, 0.4f);
 		dropgo.AddComponent<BoxCollider>();
 		Dropzone dropzone = dropgo.AddComponent<Dropzone>();
 		dropzone.hauteurlache = 1;

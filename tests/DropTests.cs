@@ -12,11 +12,11 @@ public class DropTests
 	{
 		Play.Start();
 		Play.Do("wait 1");
-		string printed = Play.Do("tap -1.3 1.1");
+		string printed = Play.Do("tap -1.3 0.5");
 		Assert.Equal(21, Pieces);
 		Transform coin = Host.Find("Pack/Pieces/#20").transform;
 		Assert.Equal("piece", coin.name);
-		Assert.True(coin.position == new Vector3(-1.3f, 1, 1.1f));
+		Assert.True(coin.position == new Vector3(-1.3f, 1, 0.5f));
 		Assert.Equal("Street 12", coin.GetComponent<MeshRenderer>().sharedMaterials[0].name);
 		Assert.Equal("24/25", Play.Label("UI Root/timer/minmax"));
 		Assert.True(Led(1));
@@ -28,12 +28,12 @@ public class DropTests
 	public void ABurstHoldsFourCoinsUntilItsPauseEnds()
 	{
 		Play.Start();
-		Play.Do("wait 1", "tap -1 1.2", "tap -1 1.2", "tap -1 1.2", "tap -1 1.2", "tap -1 1.2");
+		Play.Do("wait 1", "tap -1 0.6", "tap -1 0.6", "tap -1 0.6", "tap -1 0.6", "tap -1 0.6");
 		Assert.Equal(24, Pieces);
 		Assert.True(Led(4));
 		Play.Do("wait 3");
 		Assert.False(Led(1));
-		Play.Do("tap -1 1.2");
+		Play.Do("tap -1 0.6");
 		Assert.Equal(25, Pieces);
 	}
 
@@ -41,13 +41,13 @@ public class DropTests
 	public void NoCoinBesideTheZoneWithoutCoinsOrWithTheMenuOpen()
 	{
 		Play.Start();
-		Play.Do("wait 1", "tap -1 0", "tap -3 1.2");
+		Play.Do("wait 1", "tap -1 0", "tap -3 0.6");
 		Assert.Equal(20, Pieces);
 		Play.Player.mycoins = 0;
-		Play.Do("tap -1 1.2");
+		Play.Do("tap -1 0.6");
 		Assert.Equal(20, Pieces);
 		Play.Player.mycoins = 5;
-		Play.Do("click UI Root/Ingamepan/Menu", "wait 0.1", "tap -1 1.2");
+		Play.Do("click UI Root/Ingamepan/Menu", "wait 0.1", "tap -1 0.6");
 		Assert.Equal(20, Pieces);
 		Assert.Equal(5, Play.Player.mycoins);
 	}
@@ -63,7 +63,7 @@ public class DropTests
 		{
 			Play.Player.mycoins = 25;
 			zone.cooldown = 0;
-			Play.Do("tap -1 1.2");
+			Play.Do("tap -1 0.6");
 			Assert.True(tickets.childCount <= 5 && prizes.childCount <= 2);
 		}
 		Assert.Equal(5, tickets.childCount);

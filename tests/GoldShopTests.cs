@@ -42,12 +42,12 @@ public class GoldShopTests
 		OpenGoldShop();
 		Play.Do("click " + P4 + "mute/mutesound", "wait 0.1");
 		Assert.Equal(1f, Host.Find(P4 + "mute/muteactifsprite").transform.localScale.x);
-		string printed = Play.Do("click UI Root/Bigpanel/B5", "wait 0.1", "tap -1 1.2", "hit Pack/Pieces/#0 System/Receptions/Goodrec", "click UI Root/Ingamepan/Menu", "wait 2");
+		string printed = Play.Do("click UI Root/Bigpanel/B5", "wait 0.1", "tap -1 0.6", "hit Pack/Pieces/#0 System/Receptions/Goodrec", "click UI Root/Ingamepan/Menu", "wait 2");
 		Assert.DoesNotContain("sound", printed);
 		Assert.Equal(24, Play.Player.mycoins);
 		Play.Do("click UI Root/Bigpanel/B4", "wait 1.5", "click " + P4 + "mute/mutesound", "wait 0.1");
 		Assert.Equal(0f, Host.Find(P4 + "mute/muteactifsprite").transform.localScale.x);
-		printed = Play.Do("click UI Root/Bigpanel/B5", "wait 0.1", "tap -1 1.2", "hit Pack/Pieces/#0 System/Receptions/Goodrec");
+		printed = Play.Do("click UI Root/Bigpanel/B5", "wait 0.1", "tap -1 0.6", "hit Pack/Pieces/#0 System/Receptions/Goodrec");
 		Assert.Contains("sound drop", printed);
 		Assert.Contains("sound collect", printed);
 	}

@@ -32,7 +32,7 @@ public class MenuTests
 		Play.Do("click " + Big + "B5", "wait 0.1");
 		Assert.False(Play.Get<UIPanel>("UI Root/Bigpanel").enabled);
 		Assert.False(Play.Get<UnityEngine.BoxCollider>(Big + "B1").enabled);
-		Play.Do("tap -1 1.2");
+		Play.Do("tap -1 0.6");
 		Assert.Equal(24, Play.Player.mycoins);
 	}
 
@@ -61,7 +61,7 @@ public class MenuTests
 		Play.Start();
 		Play.Do("wait 1", "hit Pack/Pieces/#0 System/Receptions/Goodrec", "click UI Root/Ingamepan/Menu", "wait 0.5");
 		Assert.True(Play.Player.forbidingamaactions);
-		string printed = Play.Do("tap -1 1.2", "click UI Root/Ingamepan/gobas", "click UI Root/Ingamepan/Menu", "wait 0.1");
+		string printed = Play.Do("tap -1 0.6", "click UI Root/Ingamepan/gobas", "click UI Root/Ingamepan/Menu", "wait 0.1");
 		Assert.Equal(25, Play.Player.mycoins);
 		Assert.False(Play.Get<camscript>("CameraRig/Main Camera").camismoving);
 		Assert.DoesNotContain("sound", printed);

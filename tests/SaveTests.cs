@@ -18,7 +18,7 @@ public class SaveTests
 	public void TheGameComesBackWhereThePlayerLeftIt()
 	{
 		Play.Start();
-		Play.Do("wait 1", "tap -1 1.2", "tap -1.5 1.1", "tap -0.5 1.3", "hit Pack/Tickets/#0 System/Receptions/Goodrec");
+		Play.Do("wait 1", "tap -1 0.6", "tap -1.5 0.5", "tap -0.5 0.7", "hit Pack/Tickets/#0 System/Receptions/Goodrec");
 		Play.Get<Dropzone>("System/Dropzone").createticket = true;
 		Host.Find("Pack/Pieces/#4").name = "piecexp";
 		Host.Find("Pack/Pieces/#5").transform.rotation = Quaternion.Euler(0, 30, 0);
