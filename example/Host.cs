@@ -117,11 +117,12 @@ public static class Host
 		UIPanel panel = g.GetComponent<UIPanel>();
 		if (panel != null) s += " panel " + (panel.enabled ? "on" : "off") + " alpha " + Text(panel.alpha);
 		UIWidget w = g.GetComponent<UIWidget>();
-		if (w is UILabel) s += " label \"" + ((UILabel)w).text + "\"";
+		UILabel label = w as UILabel;
+		if (label != null) s += " label \"" + label.text + "\"";
 		if (w is UISprite) s += " sprite \"" + ((UISprite)w).spriteName + "\"";
 		if (w != null && !w.enabled) s += " hidden";
 		if (w != null && !(w.color.r == 1 && w.color.g == 1 && w.color.b == 1 && w.color.a == 1)) s += " color " + w.color;
-		if (w is UILabel && (((UILabel)w).gradientTop.r != 1 || ((UILabel)w).gradientTop.b != 1)) s += " gradient " + ((UILabel)w).gradientTop + "/" + ((UILabel)w).gradientBottom;
+		if (label != null && (label.gradientTop.r != 1 || label.gradientTop.b != 1)) s += " gradient " + label.gradientTop + "/" + label.gradientBottom;
 		if (w != null && w.bottomAnchor.absolute != 0) s += " anchor " + w.bottomAnchor.absolute;
 		UISlider slider = g.GetComponent<UISlider>();
 		if (slider != null) s += " slider " + Text(slider.value);

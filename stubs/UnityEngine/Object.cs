@@ -89,6 +89,9 @@ namespace UnityEngine
 			}
 		}
 
+		// In the scene and active: what the loop runs and Find finds.
+		internal bool live { get { return inScene && activeInHierarchy; } }
+
 		internal void MarkDestroyed()
 		{
 			destroyed = true;
@@ -112,7 +115,7 @@ namespace UnityEngine
 			c.gameObject = this;
 			components.Add(c);
 			if (c is Behaviour) PlayerLoop.behaviours.Add((Behaviour)c);
-			if (inScene && activeInHierarchy) PlayerLoop.Call(c, "Awake");
+			if (live) PlayerLoop.Call(c, "Awake");
 			return c;
 		}
 
@@ -152,7 +155,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			foreach (GameObject g in PlayerLoop.objects) if (g.name == name && g.inScene && g.activeInHierarchy) return g;
+			foreach (GameObject g in PlayerLoop.objects) if (g.name == name && g.live) return g;
 			return null;
 		}
 	}
@@ -181,7 +184,7 @@ namespace UnityEngine
 			{
 				bool was = mEnabled;
 				mEnabled = value;
-				if (value && !was && gameObject.inScene && gameObject.activeInHierarchy) PlayerLoop.Call(this, "OnEnable");
+				if (value && !was && gameObject.live) PlayerLoop.Call(this, "OnEnable");
 			}
 		}
 	}

@@ -18,7 +18,7 @@ namespace UnityEngine
 				foreach (GameObject g in PlayerLoop.objects)
 				{
 					Camera c = g.GetComponent<Camera>();
-					if (c != null && c.enabled && g.tag == "MainCamera" && g.inScene && g.activeInHierarchy) return c;
+					if (c != null && c.enabled && g.tag == "MainCamera" && g.live) return c;
 				}
 				return null;
 			}
@@ -65,7 +65,7 @@ namespace UnityEngine
 			foreach (GameObject g in PlayerLoop.objects)
 			{
 				BoxCollider box = g.GetComponent<BoxCollider>();
-				if (box == null || !box.enabled || !g.inScene || !g.activeInHierarchy) continue;
+				if (box == null || !box.enabled || !g.live) continue;
 				Vector3 c = g.transform.position, h = g.transform.lossyScale * 0.5f;
 				float near = float.MinValue, far = float.MaxValue;
 				if (!Slab(ray.origin.x, ray.direction.x, c.x, Math.Abs(h.x), ref near, ref far)) continue;
