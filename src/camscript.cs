@@ -40,7 +40,7 @@ public class camscript : MonoBehaviour {
 	void Update () 
 	{
 
-		// camismoving drops a new request until the whole down-and-up trip has ended.
+		// camismoving blocks a new request until the whole down-and-up trip has ended.
 		if(move && !camismoving)
 		{
 			camismoving=true;
@@ -53,7 +53,6 @@ public class camscript : MonoBehaviour {
 			movingbot=true;
 			move=false;
 		}
-		move=false;
 
 		// Arrival is judged by elapsed time against the tween's duration, not by the tween's own
 		// finish.

@@ -44,10 +44,13 @@ public class CollectTests
 	}
 
 	[Fact]
-	public void AClickDuringTheTripOrWithTheMenuOpenIsIgnored()
+	public void AClickDuringTheTripIsHeldAndOneWithTheMenuOpenIsDropped()
 	{
 		Play.Start();
-		Play.Do("wait 1", "click UI Root/Ingamepan/gobas", "wait 0.5", "click UI Root/Ingamepan/gobas", "wait 3");
+		Play.Do("wait 1", "click UI Root/Ingamepan/gobas", "wait 0.5", "click UI Root/Ingamepan/gobas", "wait 2");
+		Assert.True(Play.Get<camscript>("CameraRig/Main Camera").camismoving);
+		Assert.False(Camera == Host.Find("CameraRig/positioncam/haute").transform.position);
+		Play.Do("wait 2.5");
 		Assert.False(Play.Get<camscript>("CameraRig/Main Camera").camismoving);
 		Play.Do("click UI Root/Ingamepan/Menu", "wait 0.1", "click UI Root/Ingamepan/gobas", "wait 0.1");
 		Assert.False(Play.Get<camscript>("CameraRig/Main Camera").camismoving);
