@@ -33,6 +33,16 @@ public class Comboactions : MonoBehaviour {
 
 	void Lookingfor()
 	{	int alengthpack = pack.Find("Pieces").childCount;
+		// Gives up when no child it may choose is a plain piece inside the zone, as the retries
+		// below would never end.
+		int aplain = 0;
+		for(int i=1; i<alengthpack-1; i++)
+		{	Transform apiece = pack.Find("Pieces").GetChild(i);
+			if(apiece.name=="piece" && apiece.position.x>=-1.78f && apiece.position.x<=-0.23f && apiece.position.z<=0.8f)
+				aplain++;
+		}
+		if(aplain==0)
+			return;
 		// The integer Range excludes its max, so the first and last children are never chosen.
 		int arandompiece = UnityEngine.Random.Range(1,alengthpack-1);
 		Transform thepiece = pack.Find("Pieces").GetChild(arandompiece);

@@ -74,9 +74,11 @@ public class ObjectPool : MonoBehaviour {
 				}
 				else if (!onlyPooled)
 				{
-					// When the pool is empty a new object is made; it goes into the pool later
-					// when returned.
-					return Instantiate(objectPrefabs[i]) as GameObject;
+					// When the pool is empty a new object is made under the prefab's name, so it
+					// goes into the pool later when returned.
+					GameObject newObj = Instantiate(objectPrefabs[i]) as GameObject;
+					newObj.name = prefab.name;
+					return newObj;
 				}
 				else
 				{

@@ -109,10 +109,8 @@ public class P1Calculs : MonoBehaviour {
 				{
 					info.startinfo("You need 2500$");
 				}
-				// The push flag is cleared only inside the non-empty branch, so clicking an empty
-				// slot leaves it set.
-				buy1.push= false;
 			}
+			buy1.push= false;
 		}
 		if (buy2.push)
 		{
@@ -128,8 +126,8 @@ public class P1Calculs : MonoBehaviour {
 				{
 					info.startinfo("You need 2500$");
 				}
-				buy2.push= false;
 			}
+			buy2.push= false;
 		}
 		if (buy3.push)
 		{
@@ -145,8 +143,8 @@ public class P1Calculs : MonoBehaviour {
 				{
 					info.startinfo("You need 2500$");
 				}
-				buy3.push= false;
 			}
+			buy3.push= false;
 		}
 
 		if (refresh1.push)
@@ -163,8 +161,8 @@ public class P1Calculs : MonoBehaviour {
 				{
 					info.startinfo("You need 15 coins");
 				}
-				refresh1.push = false;
 			}
+			refresh1.push = false;
 		}
 		if (refresh2.push)
 		{
@@ -179,8 +177,8 @@ public class P1Calculs : MonoBehaviour {
 				{
 					info.startinfo("You need 15 coins");
 				}
-				refresh2.push = false;
 			}
+			refresh2.push = false;
 		}
 		if (refresh3.push)
 		{
@@ -195,14 +193,15 @@ public class P1Calculs : MonoBehaviour {
 			{
 				info.startinfo("You need 15 coins");
 			}
-			refresh3.push = false;
 		}
+		refresh3.push = false;
 		}
 	}
 	
 	/// <summary>
-	/// Counts the uncollected skins still free for this slot: uncollected total, plus one, minus
-	/// each slot that is not empty. Example: 5 uncollected, all three slots filled: 5 + 1 - 3 = 3.
+	/// Counts the uncollected skins still free for this slot: uncollected total, plus one when this
+	/// slot is not empty, minus each slot that is not empty. Example: 5 uncollected, all three
+	/// slots filled: 5 + 1 - 3 = 3.
 	/// </summary>
 	public void Refresh1()
 	{
@@ -217,7 +216,7 @@ public class P1Calculs : MonoBehaviour {
 			}
 		}
 		
-		skintoavoid++;
+		if (choice1 != 31)	skintoavoid++;
 		
 		if (choice1 != 31)
 		{
@@ -242,6 +241,7 @@ public class P1Calculs : MonoBehaviour {
 		{		
 			choice1 = 31 ;
 			selectprite1.spriteName = "null" ;
+			Labelsupdate();
 		}
 		else
 		{
@@ -273,7 +273,7 @@ public class P1Calculs : MonoBehaviour {
 			}
 		}
 		
-		skintoavoid++;
+		if (choice2 != 31)	skintoavoid++;
 		
 		if (choice1 != 31)
 		{
@@ -297,6 +297,7 @@ public class P1Calculs : MonoBehaviour {
 		{		
 			choice2 = 31 ;
 			selectprite2.spriteName = "null" ;
+			Labelsupdate();
 		}
 		else
 		{
@@ -326,7 +327,7 @@ public class P1Calculs : MonoBehaviour {
 			}
 		}
 		
-		skintoavoid++;
+		if (choice3 != 31)	skintoavoid++;
 		
 		if (choice1 != 31)
 		{
@@ -349,6 +350,7 @@ public class P1Calculs : MonoBehaviour {
 		{		
 			choice3 = 31 ;
 			selectprite3.spriteName = "null" ;
+			Labelsupdate();
 		}
 		else
 		{

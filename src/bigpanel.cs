@@ -111,6 +111,7 @@ public class bigpanel : MonoBehaviour {
 		if(!uipanactive && mypanel.enabled)
 		{
 			activalepanelnumber=1;
+			lastactivepanel=1;
 			pointtime=Time.time;
 			upderrierealpha=true;
 			pans[0].enabled=true;

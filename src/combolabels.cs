@@ -57,6 +57,7 @@ public class combolabels : MonoBehaviour {
 		{
 			Lo.gradientBottom = Color.yellow;
 			Lo.gradientTop = Color.blue;
+			TSo.tweenFactor = 0.0f;
 			TSo.PlayForward();
 			Bo = true;
 		}
@@ -64,6 +65,7 @@ public class combolabels : MonoBehaviour {
 		{
 			Lm.gradientBottom = Color.yellow;
 			Lm.gradientTop = Color.red;
+			TSm.tweenFactor = 0.0f;
 			TSm.PlayForward();
 			Bm = true;
 		}
@@ -71,6 +73,7 @@ public class combolabels : MonoBehaviour {
 		{
 			Lb.gradientBottom = Color.yellow;
 			Lb.gradientTop = Color.cyan;
+			TSb.tweenFactor = 0.0f;
 			TSb.PlayForward();
 			Bb = true;
 		}
@@ -78,6 +81,7 @@ public class combolabels : MonoBehaviour {
 		{
 			Lo2.gradientBottom = Color.yellow;
 			Lo2.gradientTop = Color.magenta;
+			TSo2.tweenFactor = 0.0f;
 			TSo2.PlayForward();
 			Bo2 = true;
 		}

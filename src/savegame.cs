@@ -122,9 +122,9 @@ public class savegame : MonoBehaviour {
         PlayerPrefs.SetInt("myxp", playdata.myxp);
         PlayerPrefs.SetInt("mymaximumcoin", playdata.mymaximumcoin);
 
-        // Minutes since the start of the year, in local time. For example, day 3 at 10:05 gives
-        // 3*1440 + 600 + 5 = 4925.
-        totalminutes = System.DateTime.Now.DayOfYear * 1440 + System.DateTime.Now.Hour * 60 + System.DateTime.Now.Minute;
+        // Minutes since 1 January of year 1, in local time, so the count does not restart at New
+        // Year.
+        totalminutes = (int)(System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMinute);
         PlayerPrefs.SetInt("totalminute", totalminutes);
 
         // Positions, rotations and names are stored as parallel arrays in child order, and
@@ -216,7 +216,7 @@ public class savegame : MonoBehaviour {
         playdata.mymaximumcoin = maxballphysics;
 
 
-        totalminutes = System.DateTime.Now.DayOfYear * 1440 + System.DateTime.Now.Hour * 60 + System.DateTime.Now.Minute;
+        totalminutes = (int)(System.DateTime.Now.Ticks / System.TimeSpan.TicksPerMinute);
         // Both operands are int, so the division truncates: one coin per full 10 minutes away,
         // less bonusspawntimeoffline. For example, 95 minutes gives 9 before that subtraction.
         int offlinebonus = Mathf.FloorToInt((totalminutes - lastdayminute) / 10 - playdata.bonusspawntimeoffline);

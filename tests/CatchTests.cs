@@ -88,6 +88,27 @@ public class CatchTests
 	}
 
 	[Fact]
+	public void ParticlesReturnToThePoolAndAComboWithNoPlainPieceInTheZoneDoesNothing()
+	{
+		Play.Start();
+		Play.Do("wait 1");
+		for (int i = 0; i < 3; i++) Play.Do("hit Pack/Pieces/#0 " + Good, "hit Pack/Pieces/#0 " + Good, "wait 1.1");
+		Play.Do("wait 4");
+		Assert.Equal(3, Particles());
+		foreach (Transform t in Host.Find("Pack/Pieces").GetComponentsInChildren<Transform>()) if (t.name == "piece") t.name = "piecexp";
+		Play.Do("hit Pack/Pieces/#0 " + Good, "hit Pack/Pieces/#0 " + Good, "wait 2");
+		Assert.Equal(3, Particles());
+		Assert.DoesNotContain("exception", Play.Output);
+	}
+
+	static int Particles()
+	{
+		int n = 0;
+		for (int i = 0; i < Pool.childCount; i++) if (Pool.GetChild(i).name == "Particule") n++;
+		return n;
+	}
+
+	[Fact]
 	public void TheBadReceptionAndFallsReturnOrDestroy()
 	{
 		Play.Start();

@@ -34,6 +34,8 @@ public class MenuTests
 		Assert.False(Play.Get<UnityEngine.BoxCollider>(Big + "B1").enabled);
 		Play.Do("tap -1 0.6");
 		Assert.Equal(24, Play.Player.mycoins);
+		Play.Do("click UI Root/Ingamepan/Menu", "wait 0.5", "click " + Big + "B2", "wait 0.1");
+		Assert.True(Page(1).alpha < 1);
 	}
 
 	[Fact]

@@ -12,7 +12,7 @@ public class SaveTests
 			Host.Find(p).GetComponentsInChildren<Transform>().Skip(1).Select(t => t.name.Replace("(Clone)", "") + t.position + t.rotation)));
 	}
 
-	static int Minute() { return DateTime.Now.DayOfYear * 1440 + DateTime.Now.Hour * 60 + DateTime.Now.Minute; }
+	static int Minute() { return (int)(DateTime.Now.Ticks / TimeSpan.TicksPerMinute); }
 
 	[Fact]
 	public void TheGameComesBackWhereThePlayerLeftIt()
