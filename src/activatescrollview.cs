@@ -9,11 +9,11 @@ public class activatescrollview : MonoBehaviour {
 	#region MonoBehaviour implementation
 
 	UIPanel mypanel;
-	UIPanel srollpanel;
+	UIPanel scrollpanel;
 	bool panactive;
 	void Start () {
 		mypanel = GetComponent<UIPanel>();
-		srollpanel = transform.Find("Scroll").GetComponent<UIPanel>();
+		scrollpanel = transform.Find("Scroll").GetComponent<UIPanel>();
 	}
 	void Update () 
 	{
@@ -21,7 +21,7 @@ public class activatescrollview : MonoBehaviour {
 		{
 			if(panactive == false)
 			{
-				srollpanel.enabled = true;
+				scrollpanel.enabled = true;
 				panactive = true;
 			}
 		}
@@ -29,7 +29,7 @@ public class activatescrollview : MonoBehaviour {
 		{
 			if(panactive == true)
 			{
-				srollpanel.enabled = false;		
+				scrollpanel.enabled = false;		
 				panactive = false;
 			}
 		}

@@ -61,7 +61,7 @@ public class camscript : MonoBehaviour {
 			// The collect sound plays only if there are coins, but recuperation is set either way.
 			if(zonetemp.cointocollect>0)
 			{
-				soundd.Colllectzonerecup();
+				soundd.Collectzonerecup();
 			}
 			movingbot=false;
 			zonetemp.recuperation=true;

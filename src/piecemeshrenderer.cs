@@ -3,7 +3,7 @@ using UnityEngine;
 public class piecemeshrenderer : MonoBehaviour {
 
 
-	MeshRenderer myrendere;
+	MeshRenderer myrenderer;
 	public Material[] bonuscoin;
 	public Material[] bonusxp;
 
@@ -17,7 +17,7 @@ public class piecemeshrenderer : MonoBehaviour {
 
 
 	void Start () {
-		myrendere = GetComponent<MeshRenderer>();
+		myrenderer = GetComponent<MeshRenderer>();
 	}
 
 	void Update () {
@@ -25,32 +25,32 @@ public class piecemeshrenderer : MonoBehaviour {
 		if(transform.name == "piece" && coinspe)
 		{
 			changedeco change = GameObject.Find("deco").GetComponent<changedeco>();
-			myrendere.materials = new Material[]{change.Matchangementskin[12],change.Matchangementskin[13],change.Matchangementskin[14]};
+			myrenderer.materials = new Material[]{change.Matchangementskin[12],change.Matchangementskin[13],change.Matchangementskin[14]};
 			coinspe = false;
 		}
 		if(transform.name == "piececoin" && !coinspe)
 		{
-			myrendere.materials = bonuscoin;
+			myrenderer.materials = bonuscoin;
 			coinspe = true;
 		}
 		if(transform.name == "piecexp" && !coinspe)
 		{
-			myrendere.materials = bonusxp;
+			myrenderer.materials = bonusxp;
 			coinspe = true;
 		}
 		if(transform.name == "piececoin2" && !coinspe)
 		{
-			myrendere.materials = bonuscoin2;
+			myrenderer.materials = bonuscoin2;
 			coinspe = true;
 		}
 		if(transform.name == "piecexp2" && !coinspe)
 		{
-			myrendere.materials = bonusxp2;
+			myrenderer.materials = bonusxp2;
 			coinspe = true;
 		}
 		if(transform.name == "piececoin3" && !coinspe)
 		{
-			myrendere.materials = bonuscoin3;
+			myrenderer.materials = bonuscoin3;
 			coinspe = true;
 		}
 	}

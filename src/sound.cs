@@ -62,7 +62,7 @@ public class sound : MonoBehaviour {
     }
 
 
-    public void Colllectzonerecup()
+    public void Collectzonerecup()
     {
         if (!mute)
         {
