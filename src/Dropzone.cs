@@ -97,7 +97,7 @@ public class Dropzone : MonoBehaviour {
 	
 	void createcoin()
 	{
-		GameObject inst2 = (GameObject)mypool.GetObjectForType("piece",false) ;
+		GameObject inst2 = mypool.GetObjectForType("piece",false) ;
 		// Pooled coins may come back with another look, so the material is reapplied on every
 		// reuse.
 		inst2.GetComponent<MeshRenderer>().materials = piecemat;
@@ -176,7 +176,7 @@ public class Dropzone : MonoBehaviour {
 		}
 		
 		GameObject inst;	
-		inst = (GameObject)mypool.GetObjectForType(todrop,false);
+		inst = mypool.GetObjectForType(todrop,false);
 		
 		inst.transform.position = new Vector3(randomx,0.7f,randomz);
 		// Tickets are counted by the child count of Tickets, so they must be parented there to

@@ -30,7 +30,7 @@ public class Lerpmove : MonoBehaviour {
 	{
 		// The current anchor is taken as the start point, so the move begins from wherever the
 		// sprite is.
-		startPos = (int)mysprite.bottomAnchor.absolute;
+		startPos = mysprite.bottomAnchor.absolute;
 		pointtime = Time.time;
 		inmove = true;
 		start = false;

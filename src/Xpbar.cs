@@ -7,8 +7,6 @@ public class Xpbar : MonoBehaviour {
 	UISlider myslider;
 	UILabel label;
 
-	float temp1;
-	float temp2;
 	void Start () {
 		myslider = GetComponent<UISlider>();
 		pdata = GameObject.Find("System").GetComponent<Playerdata>();
@@ -18,10 +16,7 @@ public class Xpbar : MonoBehaviour {
 
 	 void Update () {
 
-		temp1 = pdata.myxp-pdata.lastxptoreach;
-		temp2 = pdata.xptoreach-pdata.lastxptoreach;
-
-		myslider.value = temp1/temp2;
+		myslider.value = (pdata.myxp-pdata.lastxptoreach)/(pdata.xptoreach-pdata.lastxptoreach);
 
 		label.text = Mathf.RoundToInt(pdata.myxp-pdata.lastxptoreach) + "/" + Mathf.RoundToInt(pdata.xptoreach-pdata.lastxptoreach);
 	}

@@ -76,7 +76,7 @@ public class receptiongood : MonoBehaviour {
 			pointtime = Time.time;
 			comboencours = true;
 			
-			Tempobjet = col.gameObject as GameObject;
+			Tempobjet = col.gameObject;
 			
 			Collectpiece();
 
@@ -88,7 +88,7 @@ public class receptiongood : MonoBehaviour {
 			pointtime = Time.time;
 			comboencours = true;
 			
-			Tempobjet = col.gameObject as GameObject;
+			Tempobjet = col.gameObject;
 			
 			Collectcoin1();
 
@@ -100,7 +100,7 @@ public class receptiongood : MonoBehaviour {
 			pointtime = Time.time;
 			comboencours = true;
 			
-			Tempobjet = col.gameObject as GameObject;
+			Tempobjet = col.gameObject;
 			
 			Collectxp();
 
@@ -112,7 +112,7 @@ public class receptiongood : MonoBehaviour {
 			pointtime = Time.time;
 			comboencours = true;
 			
-			Tempobjet = col.gameObject as GameObject;
+			Tempobjet = col.gameObject;
 			
 			Collectcoin2();
 
@@ -124,7 +124,7 @@ public class receptiongood : MonoBehaviour {
 			pointtime = Time.time;
 			comboencours = true;
 			
-			Tempobjet = col.gameObject as GameObject;
+			Tempobjet = col.gameObject;
 			
 			Collectxp2();
 
@@ -136,7 +136,7 @@ public class receptiongood : MonoBehaviour {
 			pointtime = Time.time;
 			comboencours = true;
 			
-			Tempobjet = col.gameObject as GameObject;
+			Tempobjet = col.gameObject;
 			
 			Collectcoin3();
 
@@ -144,21 +144,21 @@ public class receptiongood : MonoBehaviour {
 		}
 		if(col.gameObject.name == "Ticket50")
 		{
-			Tempobjet = col.gameObject as GameObject;
+			Tempobjet = col.gameObject;
 			CollectTicket50();
 
 			soundsystem.Collectticket();
 		}
 		if(col.gameObject.name == "Ticket100")
 		{
-			Tempobjet = col.gameObject as GameObject;
+			Tempobjet = col.gameObject;
 			CollectTicket100();
 
 			soundsystem.Collectticket();
 		}
 		if(col.gameObject.name == "Ticket250")
 		{
-			Tempobjet = col.gameObject as GameObject;
+			Tempobjet = col.gameObject;
 			CollectTicket250();
 
 			soundsystem.Collectticket();
@@ -166,7 +166,7 @@ public class receptiongood : MonoBehaviour {
 		// Prize objects are matched by tag rather than name and are destroyed, not pooled.
 		if(col.gameObject.transform.tag == "Objetcollection")
 		{
-			Tempobjet = col.gameObject as GameObject;
+			Tempobjet = col.gameObject;
 			CollectObjet();
 			soundsystem.Collectprize();
 			
