@@ -102,7 +102,6 @@ public class changedeco : MonoBehaviour
 		if(skinselected==5){Matchangementskin=Mat_Space;}
 
 
-		// METER ICI TOUT LE CHANGEMENT DE MATERIEL
 		MRbordg.materials=new Material[] {Matchangementskin[0],Matchangementskin[1]};
 		MRbordd.materials=new Material[] {Matchangementskin[0],Matchangementskin[1]};
 		// Element 5 of the theme array is not used; each theme array needs at least 17 entries,
